@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Activate : MonoBehaviour {
+
+
+    public GameObject obj;
+
+	// Use this for initialization
+	void Start () {
+        obj.SetActive(false);
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+    
+}
