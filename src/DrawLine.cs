@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DrawLine : MonoBehaviour
+{
+    public bool draw;
+}
