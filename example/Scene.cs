@@ -1,4 +1,4 @@
-// The engine's part: one scene with the scripts, and a frame played for each typed line.
+// The engine's part: a scene with the scripts, and a frame for each line read.
 using System;
 using System.Linq;
 using UnityEngine;

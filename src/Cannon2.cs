@@ -55,7 +55,10 @@ public class Cannon2 : MonoBehaviour {
             FaceMouse();
 	 
 	    }
+    }
 
+    void Update()
+    {
         if (Input.GetMouseButtonUp(0))
         {
             canoon = false;

@@ -11,6 +11,7 @@ public class GamePromoManager : MonoBehaviour {
     int index;
     bool AdLoaded;
     WWW wwwtex;
+    Texture adTexture;
     public Texture buttonClose;
     public Texture buttonPlay;
     string scenename;
@@ -70,8 +71,9 @@ public class GamePromoManager : MonoBehaviour {
         index = Random.Range(0,jsonvale["buttons"].Count);
         wwwtex = new WWW(((string)promoData.ImgLink[index]).ToString());
         yield return wwwtex;
-        if (wwwtex.texture != null)
+        if (wwwtex.error == null)
         {
+            adTexture = wwwtex.texture;
             AdLoaded = true;
             Debug.Log("add loaded");
             yield return new WaitForSeconds(3);
@@ -88,7 +90,7 @@ public class GamePromoManager : MonoBehaviour {
     {
         if (AdLoaded && shoad)
         {
-            GUI.DrawTexture(new Rect(0,0,Screen.width, Screen.height),wwwtex.texture);
+            GUI.DrawTexture(new Rect(0,0,Screen.width, Screen.height),adTexture);
            
             if (GUI.Button(new Rect(0,Screen.height/2, 150, 150), buttonPlay))
             {

@@ -2,8 +2,6 @@ using System.Collections;
 
 public class parseJSON
 {
-    public string title;
-    public string id;
-    public ArrayList but_title;
-    public ArrayList but_image;
+    public string title, id;
+    public ArrayList but_title, but_image;
 }

@@ -36,6 +36,10 @@ public class SceneTests
         scene.Play("mouse 100 100");
         Assert.EndsWith("(0.00, 1.00, 0.00)", scene.Play("down"));
         Assert.EndsWith("(1.00, 0.00, 0.00)", scene.Play("mouse 600 300"));
+        Input.mouseHeld = false;
+        Input.mouseUp = true;
+        MonoBehaviour.PlayFrame(fixedStep: false);
+        Assert.EndsWith("(1.00, 0.00, 0.00)", scene.Play("mouse 580 400"));
     }
 
     [Fact]
@@ -53,6 +57,9 @@ public class SceneTests
     {
         var scene = new Scene();
         Assert.Contains("OpenURL https://store.example/", Click(scene));
+        int made = Texture.made;
+        scene.Play("");
+        Assert.Equal(made, Texture.made);
         scene.Play("key Escape");
         Assert.DoesNotContain("OpenURL", Click(scene));
         scene.Play("key Space");

@@ -63,8 +63,8 @@ public class MonoBehaviour : Component
     internal static object Call(object script, string method) =>
         script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(script, null);
 
-    // The player loop: one frame of the scripts on active objects.
-    public static void PlayFrame()
+    // The player loop: one frame, with or without a fixed update.
+    public static void PlayFrame(bool fixedStep = true)
     {
         var scripts = GameObject.Active().OfType<MonoBehaviour>();
         foreach (var s in scripts)
@@ -74,7 +74,7 @@ public class MonoBehaviour : Component
                 s.started = true;
                 if (Call(s, "Start") is IEnumerator start) s.StartCoroutine(start);
             }
-            Call(s, "FixedUpdate");
+            if (fixedStep) Call(s, "FixedUpdate");
             Call(s, "Update");
             Call(s, "OnGUI");
         }
@@ -114,12 +114,11 @@ public static class Screen
 public class Camera
 {
     public static Camera main = new();
-    public Vector3 ScreenToWorldPoint(Vector3 p) => new((p.x - 400) / 60, (p.y - 300) / 60, 0); // 10 units high
+    public Vector3 ScreenToWorldPoint(Vector3 p) => new((p.x - 400) / 60, (p.y - 300) / 60, 0);
 }
 
 public enum KeyCode { None, Space, Escape }
 
-// Set by the host.
 public static class Input
 {
     public static Vector3 mousePosition;
@@ -140,11 +139,11 @@ public static class Physics2D
 
 public record struct Rect(float x, float y, float width, float height);
 
-public class Texture { }
+public class Texture { public static int made; public Texture() => made++; }
 
 public static class GUI
 {
-    public static void DrawTexture(Rect position, Texture image) { } // no renderer
+    public static void DrawTexture(Rect position, Texture image) { }
 
     public static bool Button(Rect r, Texture image)
     {
@@ -153,12 +152,11 @@ public static class GUI
     }
 }
 
-// Downloads at once; WWW_ROOT replaces the scheme, host and port of the URL.
 public class WWW
 {
     static readonly System.Net.Http.HttpClient http = new();
     public string text, error;
-    public Texture texture;
+    public Texture texture => new(); // a new one each time
 
     public WWW(string url)
     {
@@ -167,7 +165,6 @@ public class WWW
         try
         {
             text = uri.IsFile ? System.IO.File.ReadAllText(uri.LocalPath) : http.GetStringAsync(uri).GetAwaiter().GetResult();
-            texture = new Texture();
         }
         catch (Exception e) { error = e.Message; }
     }
