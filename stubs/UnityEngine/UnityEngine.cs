@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine, with only what the scripts call.
+// A stand-in for the Unity engine: only what the scripts, scene and tests use.
 using System;
 using System.Collections;
 using System.Collections.Generic;
