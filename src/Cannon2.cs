@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Cannon2 : MonoBehaviour {
 
-    bool canoon = false;
+    bool aiming = false;
 
     // Use this for initialization
     void Start()
@@ -32,7 +32,7 @@ public class Cannon2 : MonoBehaviour {
 
                 if (hit.collider.tag.Contains("Change"))
                 {
-                    canoon = true;
+                    aiming = true;
                 }
 
                 if (hit.collider.tag != "Change")
@@ -49,7 +49,7 @@ public class Cannon2 : MonoBehaviour {
         
         
 
-        if ( canoon == true ) 
+        if ( aiming == true ) 
         {
 		
             FaceMouse();
@@ -61,7 +61,7 @@ public class Cannon2 : MonoBehaviour {
     {
         if (Input.GetMouseButtonUp(0))
         {
-            canoon = false;
+            aiming = false;
         }
     }
 
