@@ -69,7 +69,7 @@ public class GamePromoManager : MonoBehaviour {
     public IEnumerator LoadAd()
     {
         index = Random.Range(0,jsonvale["buttons"].Count);
-        wwwtex = new WWW(((string)promoData.ImgLink[index]).ToString());
+        wwwtex = new WWW((string)promoData.ImgLink[index]);
         yield return wwwtex;
         if (wwwtex.error == null)
         {
