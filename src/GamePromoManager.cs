@@ -7,7 +7,7 @@ public class GamePromoManager : MonoBehaviour {
     public static GamePromoManager _GamePromoManager = null;
     [HideInInspector]
     public PromoData promoData;
-    JsonData jsonvale;
+    JsonData jsonValue;
     int index;
     bool AdLoaded;
     WWW wwwtex;
@@ -46,29 +46,29 @@ public class GamePromoManager : MonoBehaviour {
 
     void Processjson(string jsonString)
     {
-        jsonvale = JsonMapper.ToObject(jsonString);
+        jsonValue = JsonMapper.ToObject(jsonString);
         parseJSON pj = new parseJSON();
-        pj.title = jsonvale["title"].ToString();
-        pj.id = jsonvale["ID"].ToString();
+        pj.title = jsonValue["title"].ToString();
+        pj.id = jsonValue["ID"].ToString();
 
         pj.but_title = new System.Collections.ArrayList();
         pj.but_image = new System.Collections.ArrayList();
 
-        for (int i = 0; i < jsonvale["buttons"].Count; i++)
+        for (int i = 0; i < jsonValue["buttons"].Count; i++)
         {
-            promoData.PlayLink.Add(jsonvale["buttons"][i]["title"].ToString());
-            promoData.ImgLink.Add(jsonvale["buttons"][i]["image"].ToString());
+            promoData.PlayLink.Add(jsonValue["buttons"][i]["title"].ToString());
+            promoData.ImgLink.Add(jsonValue["buttons"][i]["image"].ToString());
 
 
-            pj.but_title.Add(jsonvale["buttons"][i]["title"].ToString());
-            pj.but_image.Add(jsonvale["buttons"][i]["image"].ToString());
+            pj.but_title.Add(jsonValue["buttons"][i]["title"].ToString());
+            pj.but_image.Add(jsonValue["buttons"][i]["image"].ToString());
         }
         StartCoroutine(LoadAd());
     }
 
     public IEnumerator LoadAd()
     {
-        index = Random.Range(0,jsonvale["buttons"].Count);
+        index = Random.Range(0,jsonValue["buttons"].Count);
         wwwtex = new WWW((string)promoData.ImgLink[index]);
         yield return wwwtex;
         if (wwwtex.error == null)
