@@ -16,7 +16,7 @@ public class GamePromoManager : MonoBehaviour {
     public Texture buttonPlay;
     string scenename;
 
-    bool shoad = true;
+    bool showAd = true;
 
     void OnEnable()
     {
@@ -88,7 +88,7 @@ public class GamePromoManager : MonoBehaviour {
 
     void OnGUI()
     {
-        if (AdLoaded && shoad)
+        if (AdLoaded && showAd)
         {
             GUI.DrawTexture(new Rect(0,0,Screen.width, Screen.height),adTexture);
            
@@ -120,12 +120,12 @@ public class GamePromoManager : MonoBehaviour {
 
     public void ShowPromoAdvertisement()
     {
-        shoad = true;
+        showAd = true;
     }
 
     public void OnAdClose()
     {
-        shoad = false;
+        showAd = false;
         StartCoroutine(Start());
     }
 }
